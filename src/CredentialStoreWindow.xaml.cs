@@ -1,0 +1,17 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace YARDManager
+{
+    /// <summary>
+    /// Logica di interazione per CredentialStoreWindows.xaml
+    /// </summary>
+    public partial class CredentialStoreWindow : Window
+    {
+        public CredentialStoreWindow(object datacontext)
+        {
+            InitializeComponent();
+            this.DataContext = datacontext;
+        }
+    }
+}
