@@ -94,6 +94,37 @@ namespace YARDManager
             controller.Route(this, sender, e);
         }
 
+        private void AddGroup_Click(object sender, RoutedEventArgs e)
+        {
+            var dialog = new AddGroupDialog(controller.registeredModel.m_Sessions);
+            dialog.Owner = this;
+            if (dialog.ShowDialog() == true)
+            {
+                controller.registeredModel.m_Sessions.GetOrAddGroup(dialog.GroupName);
+            }
+        }
+
+        private void AddSession_Click(object sender, RoutedEventArgs e)
+        {
+            var dialog = new AddSessionDialog(controller.registeredModel.m_Sessions);
+            dialog.Owner = this;
+            if (dialog.ShowDialog() == true)
+            {
+                var session = new Session();
+                session.ServerName = dialog.SessionName;
+                session.Ip = dialog.SessionIP;
+                session.Port = 3389;
+                controller.registeredModel.m_Sessions.GetOrAddGroup(dialog.GroupName).Sessions.Add(session);
+            }
+        }
+
+        private void About_Click(object sender, RoutedEventArgs e)
+        {
+            var about = new AboutWindow();
+            about.Owner = this;
+            about.ShowDialog();
+        }
+
         private void Window_Closing(object sender, CancelEventArgs e)
         {
             controller.registeredModel.m_Sessions.SaveSettings("Data_2.rdm");

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.IO;
+using System.Linq;
 using System.Xml.Serialization;
 
 namespace YARDManager
@@ -19,6 +20,21 @@ namespace YARDManager
         public SessionList()
         {
             groupsCollection = new ObservableCollection<SessionGroup>();
+        }
+
+        /// <summary>
+        /// The group of that name, created when missing.
+        /// </summary>
+        public SessionGroup GetOrAddGroup(string name)
+        {
+            SessionGroup group = groupsCollection.FirstOrDefault(g => g.Name == name);
+            if (group == null)
+            {
+                group = new SessionGroup();
+                group.Name = name;
+                groupsCollection.Add(group);
+            }
+            return group;
         }
 
         #region Persistence
