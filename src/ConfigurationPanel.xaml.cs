@@ -20,6 +20,7 @@ namespace YARDManager
             var data = this.DataContext;
             var win = new CredentialStoreWindow(data);
             win.ShowDialog();
+            this.cmbCredentials.Items.Refresh();
         }
         
         

@@ -125,6 +125,14 @@ namespace YARDManager
             about.ShowDialog();
         }
 
+        private void sessionTree_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
+        {
+            configurationPanel.DataContext = new {
+                Session = e.NewValue as Session,
+                CredentialStore = controller.registeredModel.m_CredentialStore.CredentialStore
+            };
+        }
+
         private void Window_Closing(object sender, CancelEventArgs e)
         {
             controller.registeredModel.m_Sessions.SaveSettings("Data_2.rdm");
