@@ -19,6 +19,10 @@ namespace YARDManager
             set { _credentialStore = value; }
         }
 
+        // The passphrase of the store file: the one set in YARDMANAGER_CREDENTIAL_PASSPHRASE, else the
+        // built-in one, with which the files saved so far are read.
+        private readonly string _passphrase = Environment.GetEnvironmentVariable("YARDMANAGER_CREDENTIAL_PASSPHRASE") ?? "@@@@@";
+
 
         #region INotifyPropertyChanged
         public event PropertyChangedEventHandler PropertyChanged;
@@ -48,7 +52,7 @@ namespace YARDManager
             ms2.Close();
             byte[] encryptedbytes = ms2.ToArray();
             string encryptedString = Convert.ToBase64String(encryptedbytes);
-            string insecureString = EncryptString(encryptedString, "@@@@@");
+            string insecureString = EncryptString(encryptedString, _passphrase);
             byte[] insecurebytes = Convert.FromBase64String(insecureString);
             Stream wframeworkS = System.IO.File.Open(path, FileMode.Create);
             wframeworkS.Write(insecurebytes, 0, insecurebytes.Length);
@@ -66,7 +70,7 @@ namespace YARDManager
             ms2.Flush();
             sf.Close();
             string insecurebytes = Convert.ToBase64String(ms2.ToArray());
-            string securebytes = DecryptString(insecurebytes, "@@@@@");
+            string securebytes = DecryptString(insecurebytes, _passphrase);
             byte[] desbytes = Convert.FromBase64String(securebytes);
             MemoryStream ms3 = new MemoryStream(desbytes, false);
             XmlSerializer serializer = new XmlSerializer(typeof(CredentialStore));

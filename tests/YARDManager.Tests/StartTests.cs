@@ -4,6 +4,7 @@ using Xunit;
 
 namespace YARDManager.Tests
 {
+    [Collection("credentials.db")]
     public class StartTests
     {
         [Fact]
