@@ -45,38 +45,38 @@ namespace YARDManager
 
         public void SaveToFile(string path)
         {
-            MemoryStream ms2 = new MemoryStream();
+            MemoryStream xmlStream = new MemoryStream();
             XmlSerializer serializer = new XmlSerializer(typeof(CredentialStore));
-            serializer.Serialize(ms2, _credentialStore);
-            ms2.Flush();
-            ms2.Close();
-            byte[] encryptedbytes = ms2.ToArray();
-            string encryptedString = Convert.ToBase64String(encryptedbytes);
-            string insecureString = EncryptString(encryptedString, _passphrase);
-            byte[] insecurebytes = Convert.FromBase64String(insecureString);
-            Stream wframeworkS = System.IO.File.Open(path, FileMode.Create);
-            wframeworkS.Write(insecurebytes, 0, insecurebytes.Length);
-            wframeworkS.Close();
+            serializer.Serialize(xmlStream, _credentialStore);
+            xmlStream.Flush();
+            xmlStream.Close();
+            byte[] xmlBytes = xmlStream.ToArray();
+            string xmlString = Convert.ToBase64String(xmlBytes);
+            string encryptedString = EncryptString(xmlString, _passphrase);
+            byte[] encryptedBytes = Convert.FromBase64String(encryptedString);
+            Stream fileStream = File.Open(path, FileMode.Create);
+            fileStream.Write(encryptedBytes, 0, encryptedBytes.Length);
+            fileStream.Close();
         }
 
         public void LoadFromFile(string path)
         {
 
-            MemoryStream ms2 = new MemoryStream();
-            Stream sf = System.IO.File.Open(path, FileMode.Open);
+            MemoryStream encryptedStream = new MemoryStream();
+            Stream fileStream = File.Open(path, FileMode.Open);
 
-            sf.CopyTo(ms2);
-            ms2.Close();
-            ms2.Flush();
-            sf.Close();
-            string insecurebytes = Convert.ToBase64String(ms2.ToArray());
-            string securebytes = DecryptString(insecurebytes, _passphrase);
-            byte[] desbytes = Convert.FromBase64String(securebytes);
-            MemoryStream ms3 = new MemoryStream(desbytes, false);
+            fileStream.CopyTo(encryptedStream);
+            encryptedStream.Close();
+            encryptedStream.Flush();
+            fileStream.Close();
+            string encryptedString = Convert.ToBase64String(encryptedStream.ToArray());
+            string xmlString = DecryptString(encryptedString, _passphrase);
+            byte[] xmlBytes = Convert.FromBase64String(xmlString);
+            MemoryStream xmlStream = new MemoryStream(xmlBytes, false);
             XmlSerializer serializer = new XmlSerializer(typeof(CredentialStore));
             Console.WriteLine("Writing Employee Information");
-            _credentialStore = (CredentialStore)serializer.Deserialize(XmlReader.Create(ms3));
-            ms3.Close();
+            _credentialStore = (CredentialStore)serializer.Deserialize(XmlReader.Create(xmlStream));
+            xmlStream.Close();
             
         }
 
@@ -124,7 +124,7 @@ namespace YARDManager
         public string DecryptString(string Message, string Passphrase)
         {
             byte[] Results;
-            UTF8Encoding UTF8 = new System.Text.UTF8Encoding();
+            UTF8Encoding UTF8 = new UTF8Encoding();
 
             // Step 1. We hash the passphrase using SHA256
             // and keep the first 192 bits, a valid key length
