@@ -4,7 +4,7 @@ using System.Windows.Controls;
 namespace YARDManager
 {
     /// <summary>
-    /// Logica di interazione per CredentialStoreWindows.xaml
+    /// Logica di interazione per CredentialStoreWindow.xaml
     /// </summary>
     public partial class CredentialStoreWindow : Window
     {
