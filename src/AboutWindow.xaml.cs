@@ -16,7 +16,7 @@ namespace YARDManager
 
         #region Event Handlers
     
-        private void Button_Click_1(object sender, RoutedEventArgs e)
+        private void Donate_Click(object sender, RoutedEventArgs e)
         {
             Process process = new Process();
             process.StartInfo = new ProcessStartInfo();

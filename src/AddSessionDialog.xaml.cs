@@ -43,7 +43,7 @@ namespace YARDManager
             };
         }
 
-        private void Button_Click_1(object sender, RoutedEventArgs e)
+        private void Ok_Click(object sender, RoutedEventArgs e)
         {
             groupName = txtNomeGruppo.Text;
             sessionIP = txtIp.Text;

@@ -15,7 +15,7 @@ namespace YARDManager
             this.cmbBox.ItemsSource = DriveInfo.GetDrives();
         }
 
-        private void btnAddCredentials_Click_1(object sender, RoutedEventArgs e)
+        private void btnAddCredentials_Click(object sender, RoutedEventArgs e)
         {
             var data = this.DataContext;
             var win = new CredentialStoreWindow(data);

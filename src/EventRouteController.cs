@@ -32,9 +32,9 @@ namespace YARDManager
                 }
                 if (e.Command.Equals(SessionCommands.OpenSession_Windowed))
                 {
-                    var win2 = new Terminal1();
-                    win2.mySession = session;
-                    win2.Show();
+                    var terminal = new Terminal1();
+                    terminal.mySession = session;
+                    terminal.Show();
                 }
                 if (e.Command.Equals(SessionCommands.RemoveSession))
                 {
