@@ -15,7 +15,7 @@ namespace YARDManager
         {
             InitializeComponent();
             this.lblServer.Text = name;
-            PulseStoryboard = (Storyboard)(this.Resources["PulseStoryboard"]);
+            PulseStoryboard = (Storyboard)this.Resources["PulseStoryboard"];
             PulseStoryboard.RepeatBehavior = RepeatBehavior.Forever;
             PulseStoryboard.Begin(this, true);
         }
